@@ -153,7 +153,7 @@ public class ADManager : MonoBehaviour
 				}
 			});
 		}
-		else
+		else if (loopShowInnerTimerID == 0)
 		{
 			loopShowInnerTimerID = timerManager.GetInstance().addTimer(1f, 1f, delegate
 			{

@@ -35,8 +35,7 @@ public class suoKey : MonoBehaviour
 	{
 		cur_numb = numb;
 		text1.text = cur_numb + string.Empty;
-		cur_numb = (cur_numb + 1) % 10;
-		text2.text = cur_numb + string.Empty;
+		text2.text = (cur_numb + 1) % 10 + string.Empty;
 		bg1.DOLocalMoveY(bg1POSY, 0f);
 		bg2.DOLocalMoveY(bg2POSY, 0f);
 	}

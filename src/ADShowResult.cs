@@ -1,0 +1,6 @@
+public enum ADShowResult
+{
+	Finished,
+	Skipped,
+	Failed
+}
