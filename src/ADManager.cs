@@ -69,11 +69,11 @@ public class ADManager : MonoBehaviour
 
 	public void PlayRewardedVideo(ShowOverCallback cb)
 	{
-		showOverCallback = cb;
 		for (int i = 0; i < adList.Count; i++)
 		{
 			if (adList[i].RewardedVideoIsReady())
 			{
+				showOverCallback = cb;
 				isADShowing = true;
 				adList[i].PlayRewardedVideo();
 				break;
@@ -110,9 +110,11 @@ public class ADManager : MonoBehaviour
 			UnityEngine.Debug.Log("The ad was successfully shown.");
 			break;
 		case ADShowResult.Skipped:
+			showOverCallback = null;
 			UnityEngine.Debug.Log("The ad was skipped before reaching the end.");
 			break;
 		case ADShowResult.Failed:
+			showOverCallback = null;
 			UnityEngine.Debug.LogError("The ad failed to be shown.");
 			break;
 		}

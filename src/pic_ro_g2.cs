@@ -65,6 +65,10 @@ public class pic_ro_g2 : baseGuizi
 		{
 			a5 = int.Parse(array[4]);
 		}
+		if (array.Length > 5)
+		{
+			a6 = int.Parse(array[5]);
+		}
 		btn1 = base.transform.Find("1");
 		btn2 = base.transform.Find("2");
 		btn3 = base.transform.Find("3");
@@ -110,9 +114,16 @@ public class pic_ro_g2 : baseGuizi
 		star1 = 0;
 		star2 = 0;
 		star3 = 0;
-		btn1.transform.DOLocalRotate(new Vector3(0f, 0f, 0f), 0.2f);
-		btn2.transform.DOLocalRotate(new Vector3(0f, 0f, 0f), 0.2f);
-		btn3.transform.DOLocalRotate(new Vector3(0f, 0f, 0f), 0.2f);
+		star4 = 0;
+		star5 = 0;
+		star6 = 0;
+		foreach (Transform item in new Transform[6] { btn1, btn2, btn3, btn4, btn5, btn6 })
+		{
+			if ((bool)item)
+			{
+				item.DOLocalRotate(new Vector3(0f, 0f, 0f), 0.2f);
+			}
+		}
 	}
 
 	private void init()

@@ -53,7 +53,7 @@ public class suoKey : MonoBehaviour
 		{
 			bg1.localPosition = new Vector3(bg1.localPosition.x, bg1POSY, 0f);
 			bg2.localPosition = new Vector3(bg2.localPosition.x, bg2POSY, 0f);
-			text2.text = (cur_numb - 1) % 10 + string.Empty;
+			text2.text = (cur_numb + 1) % 10 + string.Empty;
 		});
 	}
 

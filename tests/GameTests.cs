@@ -116,6 +116,13 @@ public class GameTests : IDisposable
 		};
 		ad.HandleShowResult(ADShowResult.Skipped);
 		ad.HandleShowResult(ADShowResult.Failed);
+		GetInstance<heyzapAd>.Instance().fetched = false;
+		ad.PlayRewardedVideo(delegate
+		{
+			calls++;
+		});
+		GetInstance<heyzapAd>.Instance().fetched = true;
+		ad.PlayNorVideo();
 		Assert.Equal(1, calls);
 	}
 
@@ -230,6 +237,19 @@ public class GameTests : IDisposable
 		Assert.Equal(0, pictures.star1);
 		Assert.Equal(0f, GameObject.Find("puzzle/1").transform.localRotation.eulerAngles.z);
 		UnityEngine.Object.Destroy(puzzle);
+		GameObject sixth = new GameObject("sixth");
+		Child(sixth, "6");
+		Child(sixth, "rstartBtn");
+		pictures = sixth.AddComponent<pic_ro_g2>();
+		pictures.ans = new string[] { "0,0,0", "0,0,0,0,0,1" };
+		pictures.btnCount = 6;
+		pictures.level = 5;
+		Player.Frame(0f);
+		Click("sixth/6");
+		Assert.False(pictures.GetCanOp());
+		Click("sixth/rstartBtn");
+		Assert.Equal(0, pictures.star6);
+		UnityEngine.Object.Destroy(sixth);
 	}
 
 	[Fact]
