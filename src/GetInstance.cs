@@ -6,7 +6,7 @@ public class GetInstance<T> where T : class, new()
 
 	public static T Instance()
 	{
-		if (_instance == null && _instance == null)
+		if (_instance == null)
 		{
 			GameObject gameObject = new GameObject();
 			gameObject.name = typeof(T).Name;
