@@ -122,8 +122,7 @@ public class ADManager : MonoBehaviour
 
 	public bool noAds()
 	{
-		int @int = PlayerPrefs.GetInt("ads", 0);
-		if (@int == 0)
+		if (PlayerPrefs.GetInt("ads", 0) == 0)
 		{
 			return false;
 		}
@@ -166,8 +165,7 @@ public class ADManager : MonoBehaviour
 
 	private void showTip(Action cb)
 	{
-		GameObject gameObject = PanelManager.GetInstance().LoadOther("Prefabs/public/NowShowADPanel", GameObject.Find("Canvas_ui/Root").transform) as GameObject;
-		gameObject.GetComponent<NowShowADPanel>().showTip(cb);
+		(PanelManager.GetInstance().LoadOther("Prefabs/public/NowShowADPanel", GameObject.Find("Canvas_ui/Root").transform) as GameObject).GetComponent<NowShowADPanel>().showTip(cb);
 	}
 
 	private void noOpShowAD_by_30sends()
@@ -197,7 +195,7 @@ public class ADManager : MonoBehaviour
 
 	private void OnApplicationFocus123(bool hasFocus)
 	{
-		if (hasFocus && !(gameSceneManager.instance == null) && !(lastShowAdTime < 30f) && !isADShowing)
+		if (hasFocus && gameSceneManager.instance != null && lastShowAdTime >= 30f && !isADShowing)
 		{
 			PlayNorVideo();
 		}

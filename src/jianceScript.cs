@@ -13,7 +13,7 @@ public class jianceScript : MonoBehaviour
 	private void Update()
 	{
 		curtime += UnityEngine.Time.deltaTime;
-		if ((float)time <= curtime && SQLManager.GetInstance().GetOverGuiZi(1, 3, 3) < 1)
+		if (time <= curtime && SQLManager.GetInstance().GetOverGuiZi(1, 3, 3) < 1)
 		{
 			GameManager.GetInstance().showBuyTip();
 			curtime = 0f;

@@ -130,27 +130,27 @@ public class pic_ro_g2 : baseGuizi
 	{
 		if ((bool)btn1)
 		{
-			btn1.transform.localRotation = Quaternion.Euler(0f, 0f, (float)star1 * jiaodu);
+			btn1.transform.localRotation = Quaternion.Euler(0f, 0f, star1 * jiaodu);
 		}
 		if ((bool)btn2)
 		{
-			btn2.transform.localRotation = Quaternion.Euler(0f, 0f, (float)star2 * jiaodu);
+			btn2.transform.localRotation = Quaternion.Euler(0f, 0f, star2 * jiaodu);
 		}
 		if ((bool)btn3)
 		{
-			btn3.transform.localRotation = Quaternion.Euler(0f, 0f, (float)star3 * jiaodu);
+			btn3.transform.localRotation = Quaternion.Euler(0f, 0f, star3 * jiaodu);
 		}
 		if ((bool)btn4)
 		{
-			btn4.transform.localRotation = Quaternion.Euler(0f, 0f, (float)star4 * jiaodu);
+			btn4.transform.localRotation = Quaternion.Euler(0f, 0f, star4 * jiaodu);
 		}
 		if ((bool)btn5)
 		{
-			btn5.transform.localRotation = Quaternion.Euler(0f, 0f, (float)star5 * jiaodu);
+			btn5.transform.localRotation = Quaternion.Euler(0f, 0f, star5 * jiaodu);
 		}
 		if ((bool)btn6)
 		{
-			btn6.transform.localRotation = Quaternion.Euler(0f, 0f, (float)star6 * jiaodu);
+			btn6.transform.localRotation = Quaternion.Euler(0f, 0f, star6 * jiaodu);
 		}
 	}
 
@@ -164,56 +164,56 @@ public class pic_ro_g2 : baseGuizi
 		if (tr == btn1)
 		{
 			star1++;
-			if ((float)star1 * jiaodu >= 360f || (float)star1 * jiaodu <= -360f)
+			if (star1 * jiaodu >= 360f || star1 * jiaodu <= -360f)
 			{
 				star1 = 0;
 			}
-			tr.DOLocalRotate(new Vector3(0f, 0f, (float)star1 * jiaodu), 0.2f);
+			tr.DOLocalRotate(new Vector3(0f, 0f, star1 * jiaodu), 0.2f);
 		}
 		else if (tr == btn2)
 		{
 			star2++;
-			if ((float)star2 * jiaodu >= 360f || (float)star2 * jiaodu <= -360f)
+			if (star2 * jiaodu >= 360f || star2 * jiaodu <= -360f)
 			{
 				star2 = 0;
 			}
-			tr.DOLocalRotate(new Vector3(0f, 0f, (float)star2 * jiaodu), 0.2f);
+			tr.DOLocalRotate(new Vector3(0f, 0f, star2 * jiaodu), 0.2f);
 		}
 		else if (tr == btn3)
 		{
 			star3++;
-			if ((float)star3 * jiaodu >= 360f || (float)star3 * jiaodu <= -360f)
+			if (star3 * jiaodu >= 360f || star3 * jiaodu <= -360f)
 			{
 				star3 = 0;
 			}
-			tr.DOLocalRotate(new Vector3(0f, 0f, (float)star3 * jiaodu), 0.2f);
+			tr.DOLocalRotate(new Vector3(0f, 0f, star3 * jiaodu), 0.2f);
 		}
 		else if (tr == btn4)
 		{
 			star4++;
-			if ((float)star4 * jiaodu >= 360f || (float)star4 * jiaodu <= -360f)
+			if (star4 * jiaodu >= 360f || star4 * jiaodu <= -360f)
 			{
 				star4 = 0;
 			}
-			tr.DOLocalRotate(new Vector3(0f, 0f, (float)star4 * jiaodu), 0.2f);
+			tr.DOLocalRotate(new Vector3(0f, 0f, star4 * jiaodu), 0.2f);
 		}
 		else if (tr == btn5)
 		{
 			star5++;
-			if ((float)star5 * jiaodu >= 360f || (float)star5 * jiaodu <= -360f)
+			if (star5 * jiaodu >= 360f || star5 * jiaodu <= -360f)
 			{
 				star5 = 0;
 			}
-			tr.DOLocalRotate(new Vector3(0f, 0f, (float)star5 * jiaodu), 0.2f);
+			tr.DOLocalRotate(new Vector3(0f, 0f, star5 * jiaodu), 0.2f);
 		}
 		else if (tr == btn6)
 		{
 			star6++;
-			if ((float)star6 * jiaodu >= 360f || (float)star6 * jiaodu <= -360f)
+			if (star6 * jiaodu >= 360f || star6 * jiaodu <= -360f)
 			{
 				star6 = 0;
 			}
-			tr.DOLocalRotate(new Vector3(0f, 0f, (float)star6 * jiaodu), 0.2f);
+			tr.DOLocalRotate(new Vector3(0f, 0f, star6 * jiaodu), 0.2f);
 		}
 		check();
 	}
