@@ -168,7 +168,7 @@ public class ADManager : MonoBehaviour
 		(PanelManager.GetInstance().LoadOther("Prefabs/public/NowShowADPanel", GameObject.Find("Canvas_ui/Root").transform) as GameObject).GetComponent<NowShowADPanel>().showTip(cb);
 	}
 
-	private void noOpShowAD_by_30sends()
+	private void noOpShowAD_by_30seconds()
 	{
 		if (gameSceneManager.instance == null)
 		{
@@ -184,7 +184,7 @@ public class ADManager : MonoBehaviour
 		if (curTime >= 30f && !isADShowing)
 		{
 			print("30秒没有操作，开始播放广告");
-			noOpShowAD_by_30sends();
+			noOpShowAD_by_30seconds();
 			curTime = 0f;
 		}
 		if (Input.GetMouseButtonDown(0))

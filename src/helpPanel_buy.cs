@@ -21,7 +21,7 @@ public class helpPanel_buy : MonoBehaviour
 
 	private static int cur_level;
 
-	private static int maxPag;
+	private static int maxPage;
 
 	private Text pageInfoText;
 
@@ -39,7 +39,7 @@ public class helpPanel_buy : MonoBehaviour
 
 	private static void initMaxPage()
 	{
-		maxPag = GameManager.GetInstance().buyPageCount.Count;
+		maxPage = GameManager.GetInstance().buyPageCount.Count;
 	}
 
 	private void Start()
@@ -59,7 +59,7 @@ public class helpPanel_buy : MonoBehaviour
 			lastBtn.gameObject.SetActive(value: false);
 			next_btn.gameObject.SetActive(value: true);
 		}
-		else if (cur_page >= maxPag)
+		else if (cur_page >= maxPage)
 		{
 			lastBtn.gameObject.SetActive(value: true);
 			next_btn.gameObject.SetActive(value: false);
@@ -69,7 +69,7 @@ public class helpPanel_buy : MonoBehaviour
 			lastBtn.gameObject.SetActive(value: true);
 			next_btn.gameObject.SetActive(value: true);
 		}
-		if (maxPag == 1)
+		if (maxPage == 1)
 		{
 			lastBtn.gameObject.SetActive(value: false);
 			next_btn.gameObject.SetActive(value: false);
@@ -112,9 +112,9 @@ public class helpPanel_buy : MonoBehaviour
 			cur_page++;
 			changeCurPage(cur_page);
 			lastBtn.gameObject.SetActive(value: true);
-			if (cur_page >= maxPag)
+			if (cur_page >= maxPage)
 			{
-				cur_page = maxPag;
+				cur_page = maxPage;
 				next_btn.gameObject.SetActive(value: false);
 			}
 		}
@@ -128,7 +128,7 @@ public class helpPanel_buy : MonoBehaviour
 
 	private void initPage(int level, int page)
 	{
-		jdRoot.GetChild(0).GetComponent<Text>().text = page + "/" + maxPag;
+		jdRoot.GetChild(0).GetComponent<Text>().text = page + "/" + maxPage;
 		int index = GameManager.GetInstance().buyPageCount[page - 1];
 		Sprite sprite = Resources.Load("help/" + level + "/" + index, typeof(Sprite)) as Sprite;
 		if (sprite == null)

@@ -18,7 +18,7 @@ public class pic_ro_g2 : baseGuizi
 
 	private Transform btn6;
 
-	private Transform rstartBtn;
+	private Transform restartBtn;
 
 	public int star1;
 
@@ -75,8 +75,8 @@ public class pic_ro_g2 : baseGuizi
 		btn4 = base.transform.Find("4");
 		btn5 = base.transform.Find("5");
 		btn6 = base.transform.Find("6");
-		rstartBtn = base.transform.Find("rstartBtn");
-		NewEventInterface.AddOnEvent(rstartBtn, Click1);
+		restartBtn = base.transform.Find("rstartBtn");
+		NewEventInterface.AddOnEvent(restartBtn, ClickRestart);
 		if ((bool)btn1)
 		{
 			NewEventInterface.AddOnEvent(btn1, Click);
@@ -104,7 +104,7 @@ public class pic_ro_g2 : baseGuizi
 		init();
 	}
 
-	private void Click1(Transform tr)
+	private void ClickRestart(Transform tr)
 	{
 		audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
 		tr.DOLocalRotate(new Vector3(0f, 0f, 30f), 0.2f).OnKill(delegate
