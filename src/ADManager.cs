@@ -122,7 +122,8 @@ public class ADManager : MonoBehaviour
 
 	public bool noAds()
 	{
-		if (PlayerPrefs.GetInt("ads", 0) == 0)
+		int @int = PlayerPrefs.GetInt("ads", 0);
+		if (@int == 0)
 		{
 			return false;
 		}

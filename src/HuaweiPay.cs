@@ -6,11 +6,11 @@ public class HuaweiPay : PayBase
 
 	private AndroidJavaObject currentActivity;
 
-	private string sdkClass = "com.rentador.kbyl.HuaweiPay";
+	private string sdkClase = "com.rentador.kbyl.HuaweiPay";
 
 	public override void init()
 	{
-		jc = new AndroidJavaClass(sdkClass);
+		jc = new AndroidJavaClass(sdkClase);
 		currentActivity = jc.CallStatic<AndroidJavaObject>("instance");
 		currentActivity.Call("initSdk");
 		initFinish();
@@ -24,7 +24,7 @@ public class HuaweiPay : PayBase
 
 	public override void OnBuy(string productName)
 	{
-		GameManager.GetInstance().showMessage("恭喜", "商品<" + PayManager.productTitle[productName] + ">购买成功，感谢您的支持！");
+		GameManager.GetInstance().showMessage("恭喜", "商品<" + PayManager.productBoby[productName] + ">购买成功，感谢您的支持！");
 		base.OnBuy(productName);
 	}
 }

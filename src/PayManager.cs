@@ -5,7 +5,7 @@ public class PayManager : MonoBehaviour
 {
 	public static bool initFinish;
 
-	public static Dictionary<string, string> productTitle = new Dictionary<string, string>
+	public static Dictionary<string, string> productBoby = new Dictionary<string, string>
 	{
 		{ "ads", "去除广告" },
 		{ "firstPay", "首充礼包" }
